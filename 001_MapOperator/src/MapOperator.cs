@@ -213,8 +213,8 @@ namespace MapOperator
                         pPoint.Y = m_MapY;
                         pEnvelope.CenterAt(pPoint);
                     }
-                    m_MapCtrl.Extent = pEnvelope;
                 }
+                m_MapCtrl.Extent = pEnvelope;
             }
 
             //闪烁提示范围
