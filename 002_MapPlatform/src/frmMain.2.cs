@@ -4,7 +4,6 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Collections;
 using DevComponents.DotNetBar;
-using DevComponents.AdvTree;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using Microsoft.Office.Interop.Excel;

@@ -14,12 +14,6 @@ using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.DataSourcesFile;
 using MapOperator;
 using Excel = Microsoft.Office.Interop.Excel;
-using XPTable.Models;
-using XPTable.Renderers;
-using XPTable.Editors;
-using XPTable.Headers;
-using XPTable.Events;
-using XPTable.Sorting;
 
 namespace MapPlatform
 {

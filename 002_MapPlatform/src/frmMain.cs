@@ -393,6 +393,11 @@ namespace MapPlatform
 
         private void CustomizeItem_Click(object sender, EventArgs e)
         {
+            ICustomizeDialog pCustomizeDialog = new CustomizeDialogClass();
+            ICustomizeDialogEvents_Event pCustomizeDialogEvent = (ICustomizeDialogEvents_Event)pCustomizeDialog;
+            pCustomizeDialogEvent.OnStartDialog += new ICustomizeDialogEvents_OnStartDialogEventHandler(OnStartDialog);
+            pCustomizeDialogEvent.OnCloseDialog += new ICustomizeDialogEvents_OnCloseDialogEventHandler(OnCloseDialog);
+            pCustomizeDialog.StartDialog(axToolbarCtrl.Handle.ToInt32());
         }
 
         #region interface setting

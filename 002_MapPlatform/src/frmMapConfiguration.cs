@@ -2,7 +2,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.Display;
-using MapOperator.ArcGISOp;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace MapPlatform.Tests
+{
+    /// <summary>
+    /// The program's main window as a user starts it (data files in the tests' bin folder), and a
+    /// timer on the UI thread that answers the dialogs it opens: message boxes are recorded and
+    /// answered, any other modal form goes to OnDialog.
+    /// </summary>
+    internal sealed class Session : IDisposable
+    {
+        public readonly frmMain Main;
+        public readonly List<string> Messages = new List<string>();
+        public DialogResult Answer = DialogResult.OK;
+        public Func<Form, bool> OnDialog;
+        private readonly Timer m_Timer = new Timer { Interval = 50 };
+        private readonly HashSet<Form> m_Handled = new HashSet<Form>();
+
+        public Session(string strStartMap = "", string strColor = "blue")
+        {
+            Data("StartMap.ini", strStartMap);
+            Data("InterfaceColor.ini", strColor);
+            m_Timer.Tick += Tick;
+            m_Timer.Start();
+            Main = new frmMain();
+            Main.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            m_Timer.Dispose();
+            foreach (Form frm in Application.OpenForms.Cast<Form>().ToArray()) frm.Close();
+            Main.Dispose();
+        }
+
+        private void Tick(object sender, EventArgs e)
+        {
+            Form frm = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !m_Handled.Contains(f));
+            if (frm == null) return;
+            m_Handled.Add(frm);
+            if (frm.Name == "MessageBoxEx")
+            {
+                Messages.Add(frm.Controls.OfType<Label>().Single().Text);
+                Button btn = frm.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == Answer) ?? frm.Controls.OfType<Button>().First();
+                frm.BeginInvoke((Action)btn.PerformClick);
+            }
+            else if (frm.GetType().Name == "MessageBoxForm")
+            {
+                Messages.Add((string)Field(frm, "msgbox_text"));
+                frm.BeginInvoke((Action)frm.Close);
+            }
+            else if (OnDialog == null || !OnDialog(frm))
+            {
+                m_Handled.Remove(frm);
+            }
+        }
+
+        /// <summary>Writes a data file of the program, relative to its startup folder.</summary>
+        public static void Data(string strRelativePath, string strText)
+        {
+            File.WriteAllText(Path.Combine(Application.StartupPath, strRelativePath.Replace('\\', '/')), strText);
+        }
+
+        public static string NewFolder()
+        {
+            string strFolder = Path.Combine(Path.GetTempPath(), "mapplatform_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strFolder);
+            return strFolder;
+        }
+
+        /// <summary>An ASCII grid of 10-unit cells; rows from the top, values separated by spaces.</summary>
+        public static string Grid(string strFolder, string strName, string strRows, double dblXll = 0, double dblYll = 0)
+        {
+            string[] rows = strRows.Trim().Split('\n');
+            string strPath = Path.Combine(strFolder, strName + ".asc");
+            File.WriteAllText(strPath, "ncols " + rows[0].Trim().Split(' ').Length + "\nnrows " + rows.Length + "\nxllcorner " + dblXll
+                + "\nyllcorner " + dblYll + "\ncellsize 10\nNODATA_value -9999\n" + strRows.Trim() + "\n");
+            return strPath;
+        }
+
+        /// <summary>A map document listing the given data files of its folder, top layer first.</summary>
+        public static string Mxd(string strFolder, params string[] files)
+        {
+            string strPath = Path.Combine(strFolder, "test.mxd");
+            File.WriteAllLines(strPath, files.Select(f => Path.GetFileNameWithoutExtension(f) + "\t" + Path.GetFileName(f)));
+            return strPath;
+        }
+
+        public static object Field(object obj, string strName)
+        {
+            for (Type type = obj.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(strName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (field != null) return field.GetValue(obj);
+            }
+            throw new MissingFieldException(obj.GetType().Name, strName);
+        }
+
+        public T Get<T>(string strName)
+        {
+            return (T)Field(Main, strName);
+        }
+
+        /// <summary>Clicks a button or menu item of the main window by its field name.</summary>
+        public void Click(string strName)
+        {
+            object item = Field(Main, strName);
+            if (item is ToolStripItem) ((ToolStripItem)item).PerformClick();
+            else ((Button)item).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Answers a save or open file dialog with the path.</summary>
+        public static bool AnswerFileDialog(Form frm, string strPath)
+        {
+            if (frm.GetType().Name != "DialogForm") return false;
+            frm.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = strPath;
+            Button btn = frm.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open");
+            frm.BeginInvoke((Action)btn.PerformClick);
+            return true;
+        }
+    }
+}
