@@ -21,9 +21,10 @@ namespace MapPlatform.Tests
         private readonly Timer m_Timer = new Timer { Interval = 50 };
         private readonly HashSet<Form> m_Handled = new HashSet<Form>();
 
+        /// <summary>A null StartMap.ini line leaves the file as it is.</summary>
         public Session(string strStartMap = "", string strColor = "blue")
         {
-            Data("StartMap.ini", strStartMap);
+            if (strStartMap != null) Data("StartMap.ini", strStartMap);
             Data("InterfaceColor.ini", strColor);
             m_Timer.Tick += Tick;
             m_Timer.Start();
@@ -107,12 +108,30 @@ namespace MapPlatform.Tests
             return (T)Field(Main, strName);
         }
 
-        /// <summary>Clicks a button or menu item of the main window by its field name.</summary>
+        /// <summary>
+        /// Clicks a button or menu item of the main window by its field name. A menu item is
+        /// clicked as the mouse does, so that its menu's ItemClicked is raised too.
+        /// </summary>
         public void Click(string strName)
         {
             object item = Field(Main, strName);
-            if (item is ToolStripItem) ((ToolStripItem)item).PerformClick();
-            else ((Button)item).PerformClick();
+            if (item is ToolStripItem)
+            {
+                ToolStripItem tsi = (ToolStripItem)item;
+                typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(tsi.Owner, new object[] { new ToolStripItemClickedEventArgs(tsi) });
+                tsi.PerformClick();
+            }
+            else
+                ((Button)item).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Presses a mouse button on a control at (x, y), as a user's click does.</summary>
+        public static void MouseDown(Control ctrl, MouseButtons button, int x, int y)
+        {
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null)
+                .Invoke(ctrl, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
             Application.DoEvents();
         }
 
