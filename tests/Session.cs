@@ -93,6 +93,23 @@ namespace MapPlatform.Tests
             return strPath;
         }
 
+        /// <summary>The cells of an .xls file's first sheet as text, row by row.</summary>
+        public static string[][] Xls(string strPath)
+        {
+            using (FileStream stream = File.OpenRead(strPath))
+            {
+                NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(stream).GetSheetAt(0);
+                return Enumerable.Range(0, sheet.LastRowNum + 1).Select(r => sheet.GetRow(r) == null ? new string[0]
+                    : Enumerable.Range(0, Math.Max(0, (int)sheet.GetRow(r).LastCellNum)).Select(c => Convert.ToString(sheet.GetRow(r).GetCell(c))).ToArray()).ToArray();
+            }
+        }
+
+        /// <summary>The cells of an ASCII grid, rows from the top.</summary>
+        public static float[][] Cells(string strPath)
+        {
+            return File.ReadAllLines(strPath).Skip(6).Select(l => l.Split(' ').Select(float.Parse).ToArray()).ToArray();
+        }
+
         public static object Field(object obj, string strName)
         {
             for (Type type = obj.GetType(); type != null; type = type.BaseType)

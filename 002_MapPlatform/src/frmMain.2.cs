@@ -140,8 +140,8 @@ namespace MapPlatform
                     }
                 }
                 //Get working file
-                string strFdrPath = txtCaOutput.Text.Trim().Substring(0, txtCaOutput.Text.Trim().LastIndexOf(@"\"));
-                string strFdrName = txtCaOutput.Text.Trim().Substring(txtCaOutput.Text.Trim().LastIndexOf(@"\") + 1);
+                string strFdrPath = txtCaOutput.Text.Trim().Substring(0, txtCaOutput.Text.Trim().LastIndexOf(Path.DirectorySeparatorChar));
+                string strFdrName = txtCaOutput.Text.Trim().Substring(txtCaOutput.Text.Trim().LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 // Drops the four-character extension, for example ".aux", to get the dataset name.
                 strFdrName = strFdrName.Substring(0, strFdrName.Length - 4);
 
@@ -417,8 +417,8 @@ namespace MapPlatform
                     yMinNo = 0;
                     yMaxNo = pSafeArray[0].GetLength(1) - 1;
 
-                    string strFdrPath = txtOutput.Text.Trim().Substring(0, txtOutput.Text.Trim().LastIndexOf(@"\"));
-                    string strFdrName = txtOutput.Text.Trim().Substring(txtOutput.Text.Trim().LastIndexOf(@"\") + 1);
+                    string strFdrPath = txtOutput.Text.Trim().Substring(0, txtOutput.Text.Trim().LastIndexOf(Path.DirectorySeparatorChar));
+                    string strFdrName = txtOutput.Text.Trim().Substring(txtOutput.Text.Trim().LastIndexOf(Path.DirectorySeparatorChar) + 1);
                     strFdrName = strFdrName.Substring(0, strFdrName.Length - 4);
 
                     toolStripProgressBar.Visible = true;

@@ -648,8 +648,8 @@ namespace MapPlatform
 
             // The output path is split into a folder and a name without the last four characters
             // (the extension). For example, "C:\R\out.aux" gives "C:\R" and "out".
-            string strPath = txtAcoOutput.Text.Trim().Substring(0, txtAcoOutput.Text.Trim().LastIndexOf("\\"));   //生成文件名处理
-            string strFileName1 = txtAcoOutput.Text.Trim().Substring(txtAcoOutput.Text.Trim().LastIndexOf("\\") + 1);
+            string strPath = txtAcoOutput.Text.Trim().Substring(0, txtAcoOutput.Text.Trim().LastIndexOf(Path.DirectorySeparatorChar));   //生成文件名处理
+            string strFileName1 = txtAcoOutput.Text.Trim().Substring(txtAcoOutput.Text.Trim().LastIndexOf(Path.DirectorySeparatorChar) + 1);
             string strFileName = strFileName1.Substring(0, strFileName1.Length - 4);
 
             Array pResultValueArray;

@@ -181,8 +181,8 @@ namespace MapPlatform
             yMinNo = 0;
             yMaxNo = layerArr[0].GetLength(1) - 1;
             //栅格数据集的保存路径和名字
-            string strOutputGridPath = txtGridOutput.Text.Trim().Substring(0, txtGridOutput.Text.Trim().LastIndexOf("\\"));
-            string strOutputGridName = txtGridOutput.Text.Trim().Substring(txtGridOutput.Text.Trim().LastIndexOf("\\") + 1);
+            string strOutputGridPath = txtGridOutput.Text.Trim().Substring(0, txtGridOutput.Text.Trim().LastIndexOf(Path.DirectorySeparatorChar));
+            string strOutputGridName = txtGridOutput.Text.Trim().Substring(txtGridOutput.Text.Trim().LastIndexOf(Path.DirectorySeparatorChar) + 1);
             //去除后缀
             strOutputGridName = strOutputGridName.Substring(0, strOutputGridName.Length - 4);
 

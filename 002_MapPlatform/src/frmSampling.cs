@@ -345,10 +345,10 @@ namespace MapPlatform
                 arrY.Add(m_RasterProps.Extent.UpperLeft.Y - (double.Parse(arrH[i].ToString())-0.5)  * dCellSizeY);
             }
 
-            // Splits the path at its last backslash; a path without one makes LastIndexOf return
+            // Splits the path at its last directory separator; a path without one makes LastIndexOf return
             // -1 and Substring throw.
-            string strLayerPath = txtSampleOutput.Text.Trim().Substring(0, txtSampleOutput.Text.Trim().LastIndexOf("\\"));
-            string strShpFileName = txtSampleOutput.Text.Trim().Substring(txtSampleOutput.Text.Trim().LastIndexOf("\\")+1);
+            string strLayerPath = txtSampleOutput.Text.Trim().Substring(0, txtSampleOutput.Text.Trim().LastIndexOf(Path.DirectorySeparatorChar));
+            string strShpFileName = txtSampleOutput.Text.Trim().Substring(txtSampleOutput.Text.Trim().LastIndexOf(Path.DirectorySeparatorChar)+1);
             
             // Drops the last four characters, the ".shp" extension the dialog filter adds.
             string strFileBodyName = strShpFileName.Substring(0,strShpFileName.Length-4);
@@ -443,8 +443,8 @@ namespace MapPlatform
                 return;
             }
 
-            string strLayerPath = txtManuShape.Text.Trim().Substring(0, txtManuShape.Text.Trim().LastIndexOf("\\"));
-            string strShpFileName = txtManuShape.Text.Trim().Substring(txtManuShape.Text.Trim().LastIndexOf("\\") + 1);
+            string strLayerPath = txtManuShape.Text.Trim().Substring(0, txtManuShape.Text.Trim().LastIndexOf(Path.DirectorySeparatorChar));
+            string strShpFileName = txtManuShape.Text.Trim().Substring(txtManuShape.Text.Trim().LastIndexOf(Path.DirectorySeparatorChar) + 1);
             string strFileBodyName = strShpFileName.Substring(0, strShpFileName.Length - 4);
 
             //create Shapefile
