@@ -26,6 +26,7 @@ namespace MapPlatform.Tests
         {
             if (strStartMap != null) Data("StartMap.ini", strStartMap);
             Data("InterfaceColor.ini", strColor);
+            Application.ThreadException += OnThreadException;
             m_Timer.Tick += Tick;
             m_Timer.Start();
             Main = new frmMain();
@@ -33,8 +34,15 @@ namespace MapPlatform.Tests
             Application.DoEvents();
         }
 
+        /// <summary>An exception in an event handler is recorded as a message of its own.</summary>
+        private void OnThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            Messages.Add("Exception: " + e.Exception);
+        }
+
         public void Dispose()
         {
+            Application.ThreadException -= OnThreadException;
             m_Timer.Dispose();
             foreach (Form frm in Application.OpenForms.Cast<Form>().ToArray()) frm.Close();
             Main.Dispose();

@@ -408,15 +408,17 @@ namespace MapPlatform
                                 ifBelongsToSameClassWhenTermsValMatch = true;
                             }
                             String strMaxTrainingSetClassValue = "";
+                            int iMaxNo = 0;
                             for (int j = 0; j < arrClassCaseCount.Count; j++)
                             {
                                 if (j == 0)
                                 {
                                     strMaxTrainingSetClassValue = GetTermValue(arrTermName, "Class", arrTermValues, j);
                                 }
-                                else if (int.Parse(arrClassCaseCount[j].ToString()) > int.Parse(arrClassCaseCount[j - 1].ToString()))
+                                else if (int.Parse(arrClassCaseCount[j].ToString()) > int.Parse(arrClassCaseCount[iMaxNo].ToString()))
                                 {
                                     strMaxTrainingSetClassValue = GetTermValue(arrTermName, "Class", arrTermValues, j);
+                                    iMaxNo = j;
                                 }
                             }
                             // The trial rule takes the class chosen from the cases it covers
@@ -686,15 +688,17 @@ namespace MapPlatform
             // The class of the rule is taken from the counts of covered cases. With no covered
             // cases, every count is 0 and the first class value is used.
             String strMaxTrainingSetClassValue = "";
+            int iMaxNo = 0;
             for (int i = 0; i < arrClassCaseCount.Count;i++ )
             {
                 if (i == 0)
                 {
                     strMaxTrainingSetClassValue = GetTermValue(arrTermName, "Class",arrTermValues,i);
                 }
-                else if (int.Parse(arrClassCaseCount[i].ToString()) > int.Parse(arrClassCaseCount[i - 1].ToString()))
+                else if (int.Parse(arrClassCaseCount[i].ToString()) > int.Parse(arrClassCaseCount[iMaxNo].ToString()))
                 {
                     strMaxTrainingSetClassValue = GetTermValue(arrTermName, "Class",arrTermValues,i);
+                    iMaxNo = i;
                 }
             }
             // Appended last, so the rule has one entry per non-class term plus the class.
@@ -830,6 +834,7 @@ namespace MapPlatform
             ArrayList arrClassValues = GetTermValues(arrTermName, "Class", arrTermValues);
             double dblEntropySum = 0;
             double dblProbCertainClassCaseAndTermValue = 0;
+            bool bAnyChance = false;
             for (int j = 0; j < arrClassValues.Count; j++)
             {
                 dblProbCertainClassCaseAndTermValue = GetProbOfCertainClassCaseAndTermValue(arrTrainingSet, arrClassValues[j].ToString(), arrTermValues, iTermNo, iValueNo);
@@ -837,10 +842,11 @@ namespace MapPlatform
                 if (dblProbCertainClassCaseAndTermValue != 0)
                 {
                     dblEntropySum = dblEntropySum + (System.Math.Log(dblProbCertainClassCaseAndTermValue, 2)) * dblProbCertainClassCaseAndTermValue;
+                    bAnyChance = true;
                 }
             }
 
-            if (dblEntropySum == 0)
+            if (!bAnyChance)
             {
                 // When no class has a nonzero chance, the entropy is set to the largest possible
                 // value, log2 of the class count.

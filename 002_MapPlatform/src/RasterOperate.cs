@@ -14,7 +14,7 @@ namespace MapPlatform
     public class RasterOperate
     {
         /// <summary>
-        /// 按名称查找栅格图层；找不到时返回null，调用者随即抛出异常
+        /// 按名称查找栅格图层；找不到时返回null
         /// </summary>
         private IRaster2 GetRaster(IMap pMap, string strLayerName)
         {
@@ -29,13 +29,13 @@ namespace MapPlatform
         }
 
         /// <summary>
-        /// 读取栅格图层第一波段的全部像元值
+        /// 读取栅格图层第一波段的全部像元值；no such layer gives null
         /// </summary>
         public Array GetRasterLayerArray(IMap pMap, string strLayerName, string strStartupPath, out IRasterProps pRasterProps)
         {
             IRaster2 pRaster = GetRaster(pMap, strLayerName);
             pRasterProps = (IRasterProps)pRaster;
-            return ReadPixelBlock(pRaster);
+            return pRaster == null ? null : ReadPixelBlock(pRaster);
         }
 
         public IRasterProps GetRasterProps(IMap pMap, string strLayerName, string strStartupPath)

@@ -86,6 +86,7 @@ namespace MapPlatform
             MessageBoxEx.Show("Training Set Renew Complete.");
 
             frmMain.m_CurrentWin.lblCaseNumber.Text = iTrainRows + " cases in the set.";
+            frmMain.m_CurrentWin.InitialProcessTabItem4();
 
             this.Close();
         }

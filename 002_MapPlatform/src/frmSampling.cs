@@ -338,11 +338,11 @@ namespace MapPlatform
 
             for (int i = 0; i < iCaseNumber; i++)
             {
-                // Column index to map X; e.g. column 10 with cell size 3 lies at left edge + 9.5 *
-                // 3 = left edge + 28.5.
-                arrX.Add(m_RasterProps.Extent.LowerLeft.X + (double.Parse(arrW[i].ToString())-0.5) * dCellSizeX);
+                // Column index to the map X of the cell's centre; e.g. column 10 with cell size 3 lies
+                // at left edge + 10.5 * 3 = left edge + 31.5.
+                arrX.Add(m_RasterProps.Extent.LowerLeft.X + (double.Parse(arrW[i].ToString())+0.5) * dCellSizeX);
                 // Rows count down from the top edge, so Y is subtracted from UpperLeft.Y.
-                arrY.Add(m_RasterProps.Extent.UpperLeft.Y - (double.Parse(arrH[i].ToString())-0.5)  * dCellSizeY);
+                arrY.Add(m_RasterProps.Extent.UpperLeft.Y - (double.Parse(arrH[i].ToString())+0.5)  * dCellSizeY);
             }
 
             // Splits the path at its last directory separator; a path without one makes LastIndexOf return
