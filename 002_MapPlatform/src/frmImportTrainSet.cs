@@ -85,7 +85,7 @@ namespace MapPlatform
 
             MessageBoxEx.Show("Training Set Renew Complete.");
 
-            frmMain.m_CurrentWin.lblCaseNumber.Text = iTrainRows + " cases in the set.";
+            // Reloads the ACO tab, so its case count and the mining use the new set.
             frmMain.m_CurrentWin.InitialProcessTabItem4();
 
             this.Close();

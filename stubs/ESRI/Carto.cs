@@ -87,7 +87,6 @@ namespace ESRI.ArcGIS.Carto
     public interface IRasterClassifyColorRampRenderer : IRasterRenderer
     {
         int ClassCount { get; set; }
-        double get_Break(int index);
         void set_Break(int index, double value);
         ISymbol get_Symbol(int index);
         void set_Symbol(int index, ISymbol symbol);
@@ -99,11 +98,6 @@ namespace ESRI.ArcGIS.Carto
         private readonly Dictionary<int, ISymbol> m_Symbols = new Dictionary<int, ISymbol>();
 
         public int ClassCount { get; set; }
-
-        public double get_Break(int index)
-        {
-            return m_Breaks[index];
-        }
 
         public void set_Break(int index, double value)
         {
@@ -189,7 +183,6 @@ namespace ESRI.ArcGIS.Carto
     public interface IActiveView
     {
         IEnvelope Extent { get; set; }
-        IEnvelope FullExtent { get; }
         void Refresh();
         void PartialRefresh(esriViewDrawPhase phase, object data, IEnvelope envelope);
         void ContentsChanged();
@@ -300,8 +293,6 @@ namespace ESRI.ArcGIS.Carto
 
     public interface IMapDocument
     {
-        string DocumentFilename { get; }
-        int MapCount { get; }
         void Open(string path, string password);
         IMap get_Map(int index);
         void ReplaceContents(IMxdContents contents);
@@ -313,7 +304,6 @@ namespace ESRI.ArcGIS.Carto
         private Map m_Map;
 
         public string DocumentFilename { get; private set; }
-        public int MapCount { get { return m_Map == null ? 0 : 1; } }
 
         public void Open(string path, string password)
         {

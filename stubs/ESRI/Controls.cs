@@ -73,12 +73,9 @@ namespace ESRI.ArcGIS.Controls
 
     public interface IMapControl2
     {
-        IMap Map { get; }
         IEnvelope Extent { get; set; }
-        IEnvelope FullExtent { get; }
         int LayerCount { get; }
         ILayer get_Layer(int index);
-        void AddLayer(ILayer layer, int toIndex = 0);
         void DeleteLayer(int index);
         IEnvelope TrackRectangle();
         void FlashShape(IGeometry shape, int nFlashes, int flashInterval, object symbol);
@@ -160,7 +157,7 @@ namespace ESRI.ArcGIS.Controls
             return m_Map.get_Layer(index);
         }
 
-        public void AddLayer(ILayer layer, int toIndex = 0)
+        public void AddLayer(ILayer layer)
         {
             m_Map.AddLayer(layer);
         }

@@ -67,7 +67,6 @@ namespace ESRI.ArcGIS.DataSourcesRaster
         int Height { get; }
         IEnvelope Extent { get; }
         object NoDataValue { get; }
-        IPnt MeanCellSize();
         ISpatialReference SpatialReference { get; }
     }
 
@@ -75,7 +74,6 @@ namespace ESRI.ArcGIS.DataSourcesRaster
     {
         IPixelBlock CreatePixelBlock(IPnt size);
         void Read(IPnt topLeft, IPixelBlock block);
-        IRasterDataset RasterDataset { get; }
     }
 
     public interface IRasterEdit
@@ -83,12 +81,7 @@ namespace ESRI.ArcGIS.DataSourcesRaster
         void Write(IPnt topLeft, IPixelBlock block);
     }
 
-    public interface IRasterWorkspace : IWorkspace
-    {
-        IRasterDataset OpenRasterDataset(string name);
-    }
-
-    public interface IRasterWorkspace2 : IRasterWorkspace
+    public interface IRasterWorkspace2 : IWorkspace
     {
         IRasterDataset CreateRasterDataset(string name, string format, IPoint origin, int columnCount, int rowCount,
             double cellSizeX, double cellSizeY, int numBands, rstPixelType pixelType,
@@ -110,11 +103,6 @@ namespace ESRI.ArcGIS.DataSourcesRaster
             }
 
             public string PathName { get; private set; }
-
-            public IRasterDataset OpenRasterDataset(string name)
-            {
-                return AsciiGrid.Open(Path.Combine(PathName, name + ".asc"));
-            }
 
             public IRasterDataset CreateRasterDataset(string name, string format, IPoint origin, int columnCount, int rowCount,
                 double cellSizeX, double cellSizeY, int numBands, rstPixelType pixelType,
@@ -140,7 +128,6 @@ namespace ESRI.ArcGIS.DataSourcesRaster
         public int Height { get { return m_Values.GetLength(1); } }
         public object NoDataValue { get { return new float[] { m_NoData }; } }
         public ISpatialReference SpatialReference { get { return new UnknownCoordinateSystemClass(); } }
-        public IRasterDataset RasterDataset { get { return this; } }
 
         public IEnvelope Extent
         {
@@ -201,13 +188,6 @@ namespace ESRI.ArcGIS.DataSourcesRaster
         public IRaster CreateDefaultRaster()
         {
             return this;
-        }
-
-        public IPnt MeanCellSize()
-        {
-            IPnt size = new PntClass();
-            size.SetCoords(m_CellSize, m_CellSize);
-            return size;
         }
 
         public IPixelBlock CreatePixelBlock(IPnt size)

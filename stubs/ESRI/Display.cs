@@ -54,7 +54,6 @@ namespace ESRI.ArcGIS.Display
     public interface IMarkerSymbol : ISymbol
     {
         IColor Color { get; set; }
-        double Size { get; set; }
     }
 
     public interface IFillSymbol : ISymbol
@@ -77,7 +76,6 @@ namespace ESRI.ArcGIS.Display
     public class SimpleMarkerSymbolClass : IMarkerSymbol
     {
         public IColor Color { get; set; } = new RgbColorClass();
-        public double Size { get; set; } = 6;
     }
 
     public class SimpleFillSymbolClass : ISimpleFillSymbol

@@ -26,7 +26,6 @@ namespace ESRI.ArcGIS.Geodatabase
 
     public interface IWorkspace
     {
-        string PathName { get; }
     }
 
     public interface IWorkspaceFactory
@@ -129,7 +128,6 @@ namespace ESRI.ArcGIS.Geodatabase
 
     public interface IFeature : IFeatureBuffer
     {
-        int OID { get; }
         void Store();
     }
 
@@ -142,7 +140,6 @@ namespace ESRI.ArcGIS.Geodatabase
 
     public interface IFeatureClass
     {
-        string AliasName { get; }
         esriGeometryType ShapeType { get; }
         IFields Fields { get; }
         int FeatureCount(IQueryFilter filter);
@@ -162,7 +159,6 @@ namespace ESRI.ArcGIS.Geodatabase
         private readonly List<TextFeature> m_Features = new List<TextFeature>();
 
         public string PathName { get; private set; }
-        public string AliasName { get { return Path.GetFileNameWithoutExtension(PathName); } }
         public esriGeometryType ShapeType { get { return esriGeometryType.esriGeometryPoint; } }
         public IFields Fields { get { return m_Fields; } }
 
@@ -259,9 +255,8 @@ namespace ESRI.ArcGIS.Geodatabase
 
         object IFeatureCursor.InsertFeature(IFeatureBuffer buffer)
         {
-            TextFeature feature = (TextFeature)buffer;
-            m_Features.Add(feature);
-            return feature.OID;
+            m_Features.Add((TextFeature)buffer);
+            return m_Features.Count - 1;
         }
 
         void IFeatureCursor.Flush()
@@ -305,7 +300,6 @@ namespace ESRI.ArcGIS.Geodatabase
                 m_Values = Enumerable.Repeat((object)"", fieldCount).ToArray();
             }
 
-            public int OID { get { return m_Class.m_Features.IndexOf(this); } }
             public IGeometry Shape { get; set; }
             public IFields Fields { get { return m_Class.m_Fields; } }
 

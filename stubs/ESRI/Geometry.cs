@@ -13,19 +13,16 @@ namespace ESRI.ArcGIS.Geometry
 
     public interface ISpatialReference
     {
-        string Name { get; }
     }
 
     public class UnknownCoordinateSystemClass : ISpatialReference
     {
-        public string Name { get { return "Unknown"; } }
     }
 
     public interface IGeometry
     {
         bool IsEmpty { get; }
         IEnvelope Envelope { get; }
-        ISpatialReference SpatialReference { get; set; }
     }
 
     public interface IPoint : IGeometry
@@ -60,7 +57,6 @@ namespace ESRI.ArcGIS.Geometry
         public double X { get { return m_X; } set { m_X = value; m_Empty = false; } }
         public double Y { get { return m_Y; } set { m_Y = value; m_Empty = false; } }
         public bool IsEmpty { get { return m_Empty; } }
-        public ISpatialReference SpatialReference { get; set; }
 
         public IEnvelope Envelope
         {
@@ -90,7 +86,6 @@ namespace ESRI.ArcGIS.Geometry
         public double Width { get { return XMax - XMin; } }
         public double Height { get { return YMax - YMin; } }
         public bool IsEmpty { get { return m_Empty; } }
-        public ISpatialReference SpatialReference { get; set; }
 
         public IEnvelope Envelope
         {
@@ -153,7 +148,6 @@ namespace ESRI.ArcGIS.Geometry
         {
             EnvelopeClass env = new EnvelopeClass();
             env.Union(this);
-            env.SpatialReference = SpatialReference;
             return env;
         }
 
