@@ -53,7 +53,6 @@ namespace ESRI.ArcGIS.Geodatabase
     public interface IField
     {
         string Name { get; }
-        esriFieldType Type { get; }
     }
 
     public interface IFieldEdit : IField
@@ -77,9 +76,10 @@ namespace ESRI.ArcGIS.Geodatabase
     public class FieldClass : IFieldEdit
     {
         public string Name { get; private set; }
-        public esriFieldType Type { get; private set; }
         public string Name_2 { set { Name = value; } }
-        public esriFieldType Type_2 { set { Type = value; } }
+
+        /// <summary>Every field is kept as text.</summary>
+        public esriFieldType Type_2 { set { } }
     }
 
     public class FieldsClass : IFieldsEdit
@@ -176,7 +176,7 @@ namespace ESRI.ArcGIS.Geodatabase
             string[] lines = File.ReadAllLines(pathName);
             TextFeatureClass fc = new TextFeatureClass { PathName = pathName };
             foreach (string name in lines[0].Split(',').Where(s => s.Trim() != ""))
-                fc.m_Fields.AddField(new FieldClass { Name_2 = name.Trim(), Type_2 = esriFieldType.esriFieldTypeString });
+                fc.m_Fields.AddField(new FieldClass { Name_2 = name.Trim() });
             foreach (string line in lines.Skip(1).Where(s => s.Trim() != ""))
             {
                 string[] parts = line.Split(',');
