@@ -134,8 +134,15 @@ namespace MapPlatform.Tests
                 Assert.Equal(new[] { "No discovered rules, please generate rules first.", "Are you sure to renew the cases of training set?",
                     "Training Set Renew Complete.", "Rules Generated.", "Please set the output Raster file path.", "Complete" }, s.Messages);
                 Assert.Equal("aco", s.Main.axMapCtrl.get_Layer(0).Name);
-                Assert.Equal(Session.Cells(Path.Combine(strFolder, "Class.asc")).Select((r, y) => r.Select((c, x) => SlopeRows.Split('\n')[y].Split(' ')[x] == "-9999" ? -9999 : c)),
-                    Session.Cells(Path.Combine(strFolder, "aco.asc")));
+                IEnumerable<IEnumerable<float>> classes = Session.Cells(Path.Combine(strFolder, "Class.asc")).Select((r, y) => r.Select((c, x) => SlopeRows.Split('\n')[y].Split(' ')[x] == "-9999" ? -9999 : c));
+                Assert.Equal(classes, Session.Cells(Path.Combine(strFolder, "aco.asc")));
+
+                // Mining again, after Generate read the rules, mines the whole set once more, so
+                // its rules give the classes again.
+                s.Click("btnMining");
+                s.Click("btnGenerate");
+                Assert.Equal(new[] { "Rules Generated.", "Complete" }, s.Messages.Skip(6));
+                Assert.Equal(classes, Session.Cells(Path.Combine(strFolder, "aco.asc")));
             }
         }
 

@@ -229,7 +229,22 @@ namespace MapPlatform.Tests
                 Assert.Equal(new[] { "0.5", "2", "CR Unaccepted" }, xls[2]);
                 Assert.Equal(new[] { "[Base]2", "0.5" }, xls[4].Take(2));
                 Assert.Equal(new[] { "4", "2", "1", "4", "0", "0", "0", "2", "0", "0", "0", "1" }, xls[4].Skip(5));
+
+                // An element held as exactly 1/3 is found on the scale as 0.3333.
+                WriteMatrixWorkbook(Path.Combine(Application.StartupPath, "AHP", "Third.xls"), new[] { new[] { 1, 1 / 3.0, 1 }, new[] { 3, 1, 3.0 }, new[] { 1, 1 / 3.0, 1 } });
+                Session.Data("AHP\\ExcelFileList.txt", "Third.xls\n");
+                RunAhp(s);
+                s.Get<DevComponents.DotNetBar.TabControl>("tabCtrl").SelectedTabIndex = 0;
+                s.Click("MatrixSensitivityToolStripMenuItem");
+                s.Get<ComboBox>("cboCriterion1").SelectedItem = "Slope";
+                s.Get<ComboBox>("cboCriterion2").SelectedItem = "Soil";
+                s.Get<ComboBox>("cboRadius").SelectedItem = 1;
+                Assert.Equal("0.25,0.3333,0.5", s.Get<TextBox>("txtChangingRange").Text);
+                s.Get<TextBox>("txtGridOutput").Text = Path.Combine(strFolder, "third.aux");
+                s.Click("btnCalculating");
+                Assert.Equal(new[] { "[Base]0.3333", "3" }, Session.Xls(Path.Combine(strFolder, "third.xls"))[3].Take(2));
             }
+            Session.Data("AHP\\ExcelFileList.txt", "Matrix.xls\n");
         }
 
         /// <summary>

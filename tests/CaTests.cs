@@ -12,16 +12,17 @@ namespace MapPlatform.Tests
         /// <summary>
         /// J11: Run's checks give their messages; then the first probability raster holds
         /// R * exp(alpha * (S / Smax - 1)) (worked out by hand below), NoData where the first
-        /// criterion is 0, and one more raster per iteration step is added.
+        /// criterion is 0, and one more raster per iteration step is added, each at most 1 and
+        /// of the inputs' cell size.
         /// </summary>
         [Fact]
         public void CaRunWritesTheProbabilityRasterAndOnePerStep()
         {
             Session.Data("AHP\\result.txt", "Slope:0.5\nSoil:0.25\nUrban:0.25\n");
             string strFolder = Session.NewFolder();
-            string strMxd = Session.Mxd(strFolder, Session.Grid(strFolder, "Slope", "0 2 2\n2 4 4\n2 4 4"),
-                Session.Grid(strFolder, "Soil", "1 1 1\n1 1 1\n1 1 1"), Session.Grid(strFolder, "Urban", "0 0 0\n0 4 0\n0 0 0"),
-                Session.Grid(strFolder, "Restrict", "1 1 1\n1 1 0\n1 1 1"));
+            Func<string, string, string> NewGrid = (strName, strRows) => Session.Grid(strFolder, strName, strRows, 0, 0, 2.5);
+            string strMxd = Session.Mxd(strFolder, NewGrid("Slope", "0 2 2\n2 4 4\n2 4 4"), NewGrid("Soil", "1 1 1\n1 1 1\n1 1 1"),
+                NewGrid("Urban", "0 0 0\n0 4 0\n0 0 0"), NewGrid("Restrict", "1 1 1\n1 1 0\n1 1 1"));
             using (Session s = new Session(strMxd))
             {
                 s.Click("CaProcessStripMenuItem");
@@ -50,7 +51,11 @@ namespace MapPlatform.Tests
                     for (int c = 0; c < 3; c++)
                         Assert.Equal(expected[r][c], cells[r][c], 4);
                 Assert.Equal(new[] { "ca_2", "ca_1", "ca" }, Enumerable.Range(0, 3).Select(i => s.Main.axMapCtrl.get_Layer(i).Name));
-                Assert.True(File.Exists(Path.Combine(strFolder, "ca_2.asc")));
+                foreach (string strName in new[] { "ca", "ca_1", "ca_2" })
+                {
+                    Assert.Contains("cellsize 2.5", File.ReadAllLines(Path.Combine(strFolder, strName + ".asc")));
+                    Assert.All(Session.Cells(Path.Combine(strFolder, strName + ".asc")).SelectMany(r => r), c => Assert.True(c <= 1));
+                }
                 Assert.False(s.Get<ToolStripProgressBar>("toolStripProgressBar").Visible);
 
                 Session.Data("AHP\\result.txt", "Slope:0.5\nRoads:0.5\n");

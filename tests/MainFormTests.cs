@@ -55,7 +55,10 @@ namespace MapPlatform.Tests
             }
         }
 
-        /// <summary>J2: the document opened becomes the map and the default map of the next start.</summary>
+        /// <summary>
+        /// J2: a path naming no file is refused; the document opened becomes the map and the
+        /// default map of the next start.
+        /// </summary>
         [Fact]
         public void OpenMxdLoadsTheDocumentAndMakesItTheDefaultMap()
         {
@@ -66,11 +69,21 @@ namespace MapPlatform.Tests
                 s.OnDialog = frm =>
                 {
                     if (!(frm is frmSaveMxd)) return false;
-                    ((TextBox)Session.Field(frm, "txtMxdPath")).Text = strMxd;
-                    frm.BeginInvoke((Action)((Button)Session.Field(frm, "btnOk")).PerformClick);
+                    // The empty box first; the document then, even if that throws, so the
+                    // dialog closes.
+                    frm.BeginInvoke((Action)(() =>
+                    {
+                        try { ((Button)Session.Field(frm, "btnOk")).PerformClick(); }
+                        finally
+                        {
+                            ((TextBox)Session.Field(frm, "txtMxdPath")).Text = strMxd;
+                            ((Button)Session.Field(frm, "btnOk")).PerformClick();
+                        }
+                    }));
                     return true;
                 };
                 s.Click("OpenMxdMenuItem");
+                Assert.Equal(new[] { "Please select an existing Mxd file." }, s.Messages);
                 Assert.Equal(new[] { "Samples", "Slope", "Soil" }, LayerNames(s));
                 esriTOCControlItem itemType = esriTOCControlItem.esriTOCControlItemNone;
                 IBasicMap map = null;

@@ -83,13 +83,13 @@ namespace MapPlatform.Tests
             return strFolder;
         }
 
-        /// <summary>An ASCII grid of 10-unit cells; rows from the top, values separated by spaces.</summary>
-        public static string Grid(string strFolder, string strName, string strRows, double dblXll = 0, double dblYll = 0)
+        /// <summary>An ASCII grid (10-unit cells unless given); rows from the top, values separated by spaces.</summary>
+        public static string Grid(string strFolder, string strName, string strRows, double dblXll = 0, double dblYll = 0, double dblCellSize = 10)
         {
             string[] rows = strRows.Trim().Split('\n');
             string strPath = Path.Combine(strFolder, strName + ".asc");
             File.WriteAllText(strPath, "ncols " + rows[0].Trim().Split(' ').Length + "\nnrows " + rows.Length + "\nxllcorner " + dblXll
-                + "\nyllcorner " + dblYll + "\ncellsize 10\nNODATA_value -9999\n" + strRows.Trim() + "\n");
+                + "\nyllcorner " + dblYll + "\ncellsize " + dblCellSize + "\nNODATA_value -9999\n" + strRows.Trim() + "\n");
             return strPath;
         }
 

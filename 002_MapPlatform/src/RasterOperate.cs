@@ -51,13 +51,13 @@ namespace MapPlatform
         /// <summary>
         /// 新建单波段栅格数据集，并返回从中读出的像元数组（全部为NoData）
         /// </summary>
-        public IRasterDataset NewRasterDataset(string strName, string strFolder, IPoint pLowerLeft, int iCellSize,
+        public IRasterDataset NewRasterDataset(string strName, string strFolder, IPoint pLowerLeft, double dblCellSize,
             int iWidth, int iHeight, rstPixelType ePixelType, out Array arrValues)
         {
             IWorkspaceFactory pWorkspaceFactory = new RasterWorkspaceFactoryClass();
             IRasterWorkspace2 pRasterWorkspace = (IRasterWorkspace2)pWorkspaceFactory.OpenFromFile(strFolder, 0);
             IRasterDataset pRasterDataset = pRasterWorkspace.CreateRasterDataset(strName, "ASC", pLowerLeft, iWidth, iHeight,
-                iCellSize, iCellSize, 1, ePixelType, new UnknownCoordinateSystemClass(), true);
+                dblCellSize, dblCellSize, 1, ePixelType, new UnknownCoordinateSystemClass(), true);
             arrValues = ReadPixelBlock((IRaster2)pRasterDataset.CreateDefaultRaster());
             return pRasterDataset;
         }

@@ -174,10 +174,8 @@ namespace MapPlatform
                     }
                 }
 
-                // Cell size is the extent width divided by the dimension-0 length, truncated to an
-                // integer. For example, a width of 1000 over 300 gives 3.
                 pOutputRasterDs = rasterOperate.NewRasterDataset(strFdrName, strFdrPath, m_RasterProps.Extent.Envelope.LowerLeft,
-                    (int)(m_RasterProps.Extent.Envelope.Width / pSafeArray[0].GetLength(0)),
+                    m_RasterProps.Extent.Envelope.Width / pSafeArray[0].GetLength(0),
                     pSafeArray[0].GetLength(0), pSafeArray[0].GetLength(1),
                     ESRI.ArcGIS.Geodatabase.rstPixelType.PT_FLOAT, out pSafeRasterDataResult);
 
@@ -221,8 +219,19 @@ namespace MapPlatform
                     // computation blocks the UI thread.
                     System.Threading.Thread.Sleep(80);
 
-                    // Recomputed each pass because the intensity layer changed in the previous
-                    // pass.
+                    // This must run before NewRasterDataset below. At this point
+                    // pSafeRasterDataResult still holds the previous pass's result, which seeds
+                    // the next development-intensity layer; afterwards the variable points at the
+                    // new, empty output array.
+                    System.Array pNewInitialIrrigateArr = multiCritCalculate.GenerateNewInitialIrrigateArray(pSafeRasterDataResult,
+                        double.Parse(txtProbThreshold.Text), xMinNo, xMaxNo, yMinNo, yMaxNo);
+
+                    // The weight list has to contain the intensity layer, because this indexes
+                    // with the position that was found earlier.
+                    pSafeArray[iLayerNo] = multiCritCalculate.GetDevelopIntensityArray(pNewInitialIrrigateArr, dblMinSuitability, xMinNo, xMaxNo, yMinNo, yMaxNo);
+
+                    // Recomputed each pass after the intensity layer is replaced, so no
+                    // probability of this pass exceeds 1.
                     dblMinSuitability = 0;
                     for (int x = xMinNo; x <= xMaxNo; x++)
                     {
@@ -236,20 +245,9 @@ namespace MapPlatform
                         }
                     }
 
-                    // This must run before NewRasterDataset below. At this point
-                    // pSafeRasterDataResult still holds the previous pass's result, which seeds
-                    // the next development-intensity layer; afterwards the variable points at the
-                    // new, empty output array.
-                    System.Array pNewInitialIrrigateArr = multiCritCalculate.GenerateNewInitialIrrigateArray(pSafeRasterDataResult,
-                        double.Parse(txtProbThreshold.Text), xMinNo, xMaxNo, yMinNo, yMaxNo);
-
-                    // The weight list has to contain the intensity layer, because this indexes
-                    // with the position that was found earlier.
-                    pSafeArray[iLayerNo] = multiCritCalculate.GetDevelopIntensityArray(pNewInitialIrrigateArr, dblMinSuitability, xMinNo, xMaxNo, yMinNo, yMaxNo);
-
                     pOutputRasterDs = rasterOperate.NewRasterDataset(strFdrName + "_" + iInterate.ToString(), strFdrPath,
                         m_RasterProps.Extent.Envelope.LowerLeft,
-                        (int)(m_RasterProps.Extent.Envelope.Width / pSafeArray[0].GetLength(0)),
+                        m_RasterProps.Extent.Envelope.Width / pSafeArray[0].GetLength(0),
                         pSafeArray[0].GetLength(0), pSafeArray[0].GetLength(1),
                         ESRI.ArcGIS.Geodatabase.rstPixelType.PT_FLOAT, out pSafeRasterDataResult);
 
@@ -436,7 +434,7 @@ namespace MapPlatform
                     // The baseline raster uses the unmodified weights. Its array is kept as the
                     // reference for the class-change counts.
                     IRasterDataset pOutputRasterDs = rasterOperate.NewRasterDataset(strFdrName, strFdrPath, m_RasterProps.Extent.Envelope.LowerLeft,
-                        (int)(m_RasterProps.Extent.Envelope.Width / pSafeArray[0].GetLength(0)),
+                        m_RasterProps.Extent.Envelope.Width / pSafeArray[0].GetLength(0),
                         pSafeArray[0].GetLength(0), pSafeArray[0].GetLength(1),
                         ESRI.ArcGIS.Geodatabase.rstPixelType.PT_FLOAT, out pSafeRasterDataResult);
                     //Write the safearray into the result raster
@@ -552,7 +550,7 @@ namespace MapPlatform
                                 strWeightShortName = strWeightShortName.Substring(0, 4);
                             pOutputRasterDs = rasterOperate.NewRasterDataset(strFdrName + "_" + strWeightShortName
                                 + dblPercentIteration.ToString(), strFdrPath, m_RasterProps.Extent.Envelope.LowerLeft,
-                                (int)(m_RasterProps.Extent.Envelope.Width / pSafeArray[0].GetLength(0)), pSafeArray[0].GetLength(0), pSafeArray[0].GetLength(1),
+                                m_RasterProps.Extent.Envelope.Width / pSafeArray[0].GetLength(0), pSafeArray[0].GetLength(0), pSafeArray[0].GetLength(1),
                                 ESRI.ArcGIS.Geodatabase.rstPixelType.PT_FLOAT, out pSafeRasterDataResult);
 
                             arrWeight = GetModifiedWeightValueByPercent(arrWeightName, arrWeightValue,

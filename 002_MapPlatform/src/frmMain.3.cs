@@ -256,6 +256,9 @@ namespace MapPlatform
 
         private void btnMining_Click(object sender, System.EventArgs e)
         {
+            // Each Mining starts from TrainingSet.ini, as the tab loads it, since mining removes
+            // the covered cases from the set held in memory.
+            InitialProcessTabItem4();
 
             bool bFindLayer = false;
             string strNotFoundLayer = "";
@@ -655,10 +658,8 @@ namespace MapPlatform
             Array pResultValueArray;
 
 
-            // The cell size is the extent width divided by the column count, cast to int, so any
-            // fractional cell size is cut off.
             IRasterDataset pRasterDataset = rasterOperate.NewRasterDataset(strFileName, strPath, m_RasterProps.Extent.Envelope.LowerLeft,
-                                                                            (int)(m_RasterProps.Extent.Envelope.Width / arrGenedArrays[0].GetLength(0)), arrGenedArrays[0].GetLength(0), arrGenedArrays[0].GetLength(1),
+                                                                            m_RasterProps.Extent.Envelope.Width / arrGenedArrays[0].GetLength(0), arrGenedArrays[0].GetLength(0), arrGenedArrays[0].GetLength(1),
                                                                             rstPixelType.PT_FLOAT, out pResultValueArray);
             //获取训练得到的所有规则
             StreamReader sr2 = new StreamReader(Application.StartupPath + "\\ACO\\DiscoveredRule.txt");
@@ -667,6 +668,7 @@ namespace MapPlatform
             bool bMethod1 = true;
 
             m_AcoMining.InitializeDiscoveredRuleList(sr2);
+            sr2.Close();
             arrDiscoveredRuleList = m_AcoMining.GetDiscoveredRuleList();
 
             //根据getDiscoveredRuleList()的长度显示该进度条，从而中断或执行生成栅格的功能。

@@ -205,7 +205,7 @@ namespace MapPlatform
             IRasterDataset myRstDataset = rasterOperate.NewRasterDataset(strOutputGridName
                                                                          , strOutputGridPath
                                                                          , m_RasterProps.Extent.Envelope.LowerLeft
-                                                                         , (int)(m_RasterProps.Extent.Envelope.Width / layerArr[0].GetLength(0))
+                                                                         , m_RasterProps.Extent.Envelope.Width / layerArr[0].GetLength(0)
                                                                          , layerArr[0].GetLength(0)
                                                                          , layerArr[0].GetLength(1)
                                                                          , rstPixelType.PT_FLOAT
@@ -337,7 +337,7 @@ namespace MapPlatform
                 myRstDataset = rasterOperate.NewRasterDataset(strNewRasterName
                                                                          , strOutputGridPath
                                                                          , m_RasterProps.Extent.Envelope.LowerLeft
-                                                                         , (int)(m_RasterProps.Extent.Envelope.Width / layerArr[0].GetLength(0))
+                                                                         , m_RasterProps.Extent.Envelope.Width / layerArr[0].GetLength(0)
                                                                          , layerArr[0].GetLength(0)
                                                                          , layerArr[0].GetLength(1)
                                                                          , rstPixelType.PT_FLOAT
@@ -445,7 +445,7 @@ namespace MapPlatform
                 #region 输出到Excel文件中服务
                 // The run whose varied value equals the matrix's current element is tagged
                 // "[Base]" so the unchanged weighting can be found among the rows.
-                if (dblMatrixValue[i] == double.Parse(txtOriginal.Text))
+                if (Math.Abs(dblMatrixValue[i] - double.Parse(txtOriginal.Text)) < 0.00005)
                 {
                     excelSheet.Cells[iRow_Excel, 1] = "[Base]" + dblMatrixValue[i].ToString();
                 }
@@ -582,7 +582,7 @@ namespace MapPlatform
             int iSN = -1;
             for (int i = 0; i < dblMatrixValue.Length; i++)
             {
-                if (double.Parse(txtOriginal.Text.Trim()) == dblMatrixValue[i])
+                if (Math.Abs(double.Parse(txtOriginal.Text.Trim()) - dblMatrixValue[i]) < 0.00005)
                 {
                     iSN = i;
                     break;

@@ -37,6 +37,11 @@ namespace MapPlatform
         private void btnOk_Click(object sender, EventArgs e)
         {
             string strMxdPath = txtMxdPath.Text.Trim();
+            if (!File.Exists(strMxdPath))
+            {
+                MessageBoxEx.Show("Please select an existing Mxd file.");
+                return;
+            }
             frmMain.m_CurrentWin.axMapCtrl.LoadMxFile(strMxdPath);
             frmMain.m_CurrentWin.axMapCtrl.Extent = frmMain.m_CurrentWin.axMapCtrl.FullExtent;
             frmMain.m_CurrentWin.axMapCtrl.Refresh();
