@@ -85,8 +85,7 @@ namespace MapPlatform
 
             MessageBoxEx.Show("Training Set Renew Complete.");
 
-            // Reloads the ACO tab, so its case count and the mining use the new set.
-            frmMain.m_CurrentWin.InitialProcessTabItem4();
+            frmMain.m_CurrentWin.lblCaseNumber.Text = iTrainRows + " cases in the set.";
 
             this.Close();
         }
