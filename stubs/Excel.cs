@@ -15,6 +15,13 @@ namespace Microsoft.Office.Interop.Excel
         {
             get { return m_pWorkbooks; }
         }
+
+        /// <summary>
+        /// No process stands behind this stand-in, so there is nothing to end.
+        /// </summary>
+        public void Quit()
+        {
+        }
     }
 
     public class Workbooks

@@ -57,11 +57,17 @@ namespace MapPlatform.Tests
                 if (!(frm is frmSampling)) return false;
                 frm.BeginInvoke((Action)(() =>
                 {
-                    ((Button)Session.Field(frm, "btnSampling")).PerformClick();
-                    ((TextBox)Session.Field(frm, "txtSampleOutput")).Text = strShp;
-                    ((TextBox)Session.Field(frm, "txtCaseNumber")).Text = "200";
-                    ((Button)Session.Field(frm, "btnSampling")).PerformClick();
-                    frm.Close();
+                    try
+                    {
+                        ((Button)Session.Field(frm, "btnSampling")).PerformClick();
+                        ((TextBox)Session.Field(frm, "txtSampleOutput")).Text = strShp;
+                        ((TextBox)Session.Field(frm, "txtCaseNumber")).Text = "200";
+                        ((Button)Session.Field(frm, "btnSampling")).PerformClick();
+                    }
+                    finally
+                    {
+                        frm.Close();
+                    }
                 }));
                 return true;
             };
@@ -90,6 +96,28 @@ namespace MapPlatform.Tests
                     Assert.Equal(grids.Select(g => g[iRow][iColumn].ToString()), Enumerable.Range(0, 4).Select(f => pFeature.get_Value(f)));
                 }
             }
+
+            // A class raster of another size is refused; with one valid cell, the points are the
+            // hits drawn, fewer than asked for.
+            string strMxd = MapOfTerms(out strFolder);
+            Session.Grid(strFolder, "Class", "1 2 1\n2 1 2\n1 2 1");
+            using (Session s = new Session(strMxd))
+            {
+                s.OnDialog = sampling;
+                s.Click("sampleGenerationToolStripMenuItem");
+                Assert.Equal(new[] { "The cell sizes of the raster layers are not uniform, please check it." }, s.Messages);
+            }
+            strMxd = MapOfTerms(out strFolder);
+            Session.Grid(strFolder, "Slope", "-9999 -9999 -9999 -9999\n-9999 2 -9999 -9999\n-9999 -9999 -9999 -9999\n-9999 -9999 -9999 -9999");
+            strShp = Path.Combine(strFolder, "samples.shp");
+            using (Session s = new Session(strMxd))
+            {
+                s.OnDialog = sampling;
+                s.Click("sampleGenerationToolStripMenuItem");
+                IFeatureClass pSamples = ((IFeatureLayer)s.Main.axMapCtrl.get_Layer(0)).FeatureClass;
+                Assert.InRange(pSamples.FeatureCount(null), 1, 199);
+                Assert.Equal("2", pSamples.GetFeature(0).get_Value(0));
+            }
         }
 
         /// <summary>
@@ -106,6 +134,12 @@ namespace MapPlatform.Tests
             string strTrain = string.Concat(from r in Enumerable.Range(0, 2) from a in Enumerable.Range(1, 3) from b in Enumerable.Range(1, 3)
                                             from c in Enumerable.Range(1, 3) select "5,5," + a + "," + b + "," + c + "," + (a == 1 ? 1 : 2) + "\n");
             string strFolder;
+            using (Session s = new Session())
+            {
+                s.Click("aCORuleToolStripMenuItem");
+                s.Click("btnImportTrainSet");
+                Assert.Equal(new[] { "No Mxd file has been opened" }, s.Messages);
+            }
             using (Session s = new Session(MapOfTerms(out strFolder, true, strTrain)))
             {
                 s.Click("aCORuleToolStripMenuItem");
@@ -143,6 +177,20 @@ namespace MapPlatform.Tests
                 s.Click("btnGenerate");
                 Assert.Equal(new[] { "Rules Generated.", "Complete" }, s.Messages.Skip(6));
                 Assert.Equal(classes, Session.Cells(Path.Combine(strFolder, "aco.asc")));
+
+                // A term with no field in the layer, then a layer gone from the map, stop the
+                // import and leave TrainingSet.ini as it was.
+                Session.Data("ACO\\FormOfRule.ini", FormOfRule.Replace("Water", "Roads"));
+                s.Click("aCORuleToolStripMenuItem");
+                s.Click("btnImportTrainSet");
+                frmImport = Application.OpenForms.OfType<frmImportTrainSet>().Single();
+                ((Button)Session.Field(frmImport, "btnImport")).PerformClick();
+                s.Main.axMapCtrl.DeleteLayer(Enumerable.Range(0, s.Main.axMapCtrl.LayerCount).First(i => s.Main.axMapCtrl.get_Layer(i).Name == "Train"));
+                ((Button)Session.Field(frmImport, "btnImport")).PerformClick();
+                Assert.Equal(new[] { "Can not find Field \"Roads\" in Layer \"Train\", please check it.", "Can not find Layer \"Train\", please add it on the map." },
+                    s.Messages.Skip(9));
+                Assert.Equal(54, Lines("ACO/TrainingSet.ini").Length);
+                frmImport.Close();
             }
         }
 
@@ -180,7 +228,8 @@ namespace MapPlatform.Tests
 
         /// <summary>
         /// A new rule takes the majority class of the cases it covers (of three classes here);
-        /// pruning drops the term whose removal gives the best quality while that beats the rule's.
+        /// pruning drops the term whose removal gives the best quality while that beats the rule's,
+        /// and the rule takes the majority class it was scored with.
         /// </summary>
         [Fact]
         public void AcoMiningBuildsAndPrunesRules()
@@ -191,7 +240,10 @@ namespace MapPlatform.Tests
             ArrayList arrRule = aco.GeneratedRule(List(List("1", "2"), List("1", "2", "3")), List("A", "Class"), List(List(1.0, 0.0)), arrCases);
             Assert.Equal(new[] { "-1", "1" }, arrRule.Cast<object>().Select(o => o.ToString()));
 
-            Assert.Equal(new[] { "-1", "1", "1" }, aco.RulePruning(List("1", "1", "1"), Cases(), Values, Names).Cast<object>().Select(o => o.ToString()));
+            Assert.Equal(new[] { "-1", "1", "2" }, aco.RulePruning(List("1", "1", "1"), Cases(), Values, Names).Cast<object>().Select(o => o.ToString()));
+            ArrayList arrThreeClasses = List(List("2", "2", "2"), List("2", "1", "2"), List("1", "2", "3"), List("1", "2", "1"));
+            Assert.Equal(new[] { "1", "-1", "1" }, aco.RulePruning(List("1", "1", "1"), arrThreeClasses, List(List("1", "2"), List("1", "2"), List("1", "2", "3")), Names)
+                .Cast<object>().Select(o => o.ToString()));
             Assert.Equal(new[] { "2", "-1", "2" }, aco.RulePruning(List("2", -1, "2"), Cases(), Values, Names).Cast<object>().Select(o => o.ToString()));
         }
 

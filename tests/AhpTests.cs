@@ -29,7 +29,7 @@ namespace MapPlatform.Tests
             DataTable table = new DataTable("ds");
             table.Columns.Add("Factor", typeof(string));
             string[] names = { "Slope", "Soil", "Water" };
-            foreach (string name in names) table.Columns.Add(name, typeof(double));
+            foreach (string name in names.Take(rows.Length)) table.Columns.Add(name, typeof(double));
             for (int i = 0; i < rows.Length; i++) table.Rows.Add(new object[] { names[i] }.Concat(rows[i].Cast<object>()).ToArray());
             DataSet ds = new DataSet();
             ds.Tables.Add(table);
@@ -248,8 +248,9 @@ namespace MapPlatform.Tests
         }
 
         /// <summary>
-        /// AhpCalculate: the weights, eigenvalue and CR of a consistent matrix; the element lookup
-        /// by row and column name; a changed element's recalculation and its CR flag.
+        /// AhpCalculate: the weights, eigenvalue and CR of a consistent matrix, and of two factors
+        /// (RI 0); the element lookup by row and column name; a changed element's recalculation
+        /// and its CR flag.
         /// </summary>
         [Fact]
         public void AhpCalculateWeighsLooksUpAndRecalculatesAChangedElement()
@@ -263,6 +264,9 @@ namespace MapPlatform.Tests
             double[] dblWeights = (double[])obj_W;
             Assert.Equal(new[] { 4 / 7.0, 2 / 7.0, 1 / 7.0 }.Select(w => Math.Round(w, 6)), dblWeights.Select(w => Math.Round(w, 6)));
             Assert.Equal(3, db_t, 6);
+            Assert.Equal(ahpCalculate.eps, db_CR);
+            ahpCalculate.AhpCalculation(Matrix(new[] { 1, 3.0 }, new[] { 1 / 3.0, 1 }), out factName, out obj_W, out db_t, out db_CI, out db_CR);
+            Assert.Equal(new[] { 0.75, 0.25 }, ((double[])obj_W).Select(w => Math.Round(w, 6)));
             Assert.Equal(ahpCalculate.eps, db_CR);
 
             Assert.Equal(2.0, ahpCalculate.GetAnElementInMatrix(ds, "Soil", "Water"));

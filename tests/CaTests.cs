@@ -62,6 +62,16 @@ namespace MapPlatform.Tests
                 s.Click("CaProcessStripMenuItem");
                 s.Click("btnRun");
                 Assert.Equal("Can not find Layer \"Roads\", please add the layer or change the layer name according to the weight list", s.Messages.Last());
+
+                // An intensity weight and layer named with a space after it.
+                Session.Data("AHP\\result.txt", "Slope:0.5\nSoil:0.25\nUrban :0.25\n");
+                s.Main.axMapCtrl.get_Layer(5).Name = "Urban ";
+                s.Click("CaProcessStripMenuItem");
+                s.Get<ComboBox>("cboIntensity").SelectedItem = "Urban ";
+                s.Get<ComboBox>("cboRestrict").SelectedItem = "Restrict";
+                s.Get<TextBox>("txtCaOutput").Text = Path.Combine(strFolder, "space.aux");
+                s.Click("btnRun");
+                Assert.Equal("Complete", s.Messages.Last());
             }
         }
     

@@ -165,7 +165,8 @@ namespace MapPlatform.Tests
 
         /// <summary>
         /// J7: a raster layer's menu hides Symbol and Attribute Table; a point layer's Symbol sets
-        /// the chosen symbol, Attribute Table lists its fields and points, Delete removes it.
+        /// the chosen symbol, Attribute Table lists its fields and points, Delete removes it, and
+        /// of two layers of one name the one clicked.
         /// </summary>
         [Fact]
         public void LayerMenuRestylesListsAndDeletesAPointLayer()
@@ -207,6 +208,13 @@ namespace MapPlatform.Tests
                 Session.MouseDown(axTOCCtrl, MouseButtons.Right, 20, 25);
                 s.Click("DeleteLayerItem");
                 Assert.Equal(new[] { "Slope", "Soil" }, LayerNames(s));
+
+                ILayer pUpper = s.Main.axMapCtrl.get_Layer(0);
+                s.Main.axMapCtrl.get_Layer(1).Name = "Slope";
+                Session.MouseDown(axTOCCtrl, MouseButtons.Right, 20, 45);
+                s.Click("DeleteLayerItem");
+                Assert.Same(pUpper, s.Main.axMapCtrl.get_Layer(0));
+                Assert.Equal(1, s.Main.axMapCtrl.LayerCount);
             }
         }
 

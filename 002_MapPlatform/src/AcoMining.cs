@@ -362,6 +362,7 @@ namespace MapPlatform
                 do
                 {
                     int idx = -1;
+                    String strMaxQClassValue = "";
                     // Starts at 0, so a trial with quality 0 or NaN is never chosen. If no trial
                     // scores above 0, idx stays -1 and the loop ends at the comparison below.
                     double dblMaxQ = 0;
@@ -433,6 +434,7 @@ namespace MapPlatform
                             {
                                 dblMaxQ = dblQNew;
                                 idx = i;                                                                
+                                strMaxQClassValue = strMaxTrainingSetClassValue;
                             }
                         }                         
                     }
@@ -441,8 +443,10 @@ namespace MapPlatform
                     if (dblMaxQ > dblQ)  //We prune one item
                     {
                         // Stored as the int -1. Later checks still treat it as left out because
-                        // they compare ToString() with "-1".
+                        // they compare ToString() with "-1". The rule takes the class it was scored
+                        // with.
                         arrRule[idx] = -1;                        
+                        arrRule[arrRule.Count - 1] = strMaxQClassValue;
                     }                    
                     else
                     {

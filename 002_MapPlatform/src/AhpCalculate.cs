@@ -373,8 +373,9 @@ namespace MapPlatform
             Result.RI = valueRI[iRow - 1];
 
 
-            // When CI is exactly zero, CR is reported as eps instead of 0.
-            if (Result.CI / Result.RI != 0.0)
+            // When CI is exactly zero, or RI is (orders 1 and 2, which are always consistent), CR
+            // is reported as eps instead of 0.
+            if (Result.RI != 0.0 && Result.CI / Result.RI != 0.0)
             {
                 Result.CR = Result.CI / Result.RI;
             }
@@ -438,7 +439,7 @@ namespace MapPlatform
             Result.CI = (Result.max - iRow * 1.0) / (iRow - 1);
             Result.RI = valueRI[iRow - 1];
 
-            if (Result.CI / Result.RI != 0.0)
+            if (Result.RI != 0.0 && Result.CI / Result.RI != 0.0)
             {
                 Result.CR = Result.CI / Result.RI;
             }
@@ -510,7 +511,7 @@ namespace MapPlatform
             Result.CI = (Max - tempG.m) / (tempG.m - 1);
             Result.RI = valueRI[tempG.m - 1];
 
-            if (Result.CI / Result.RI != 0.0)
+            if (Result.RI != 0.0 && Result.CI / Result.RI != 0.0)
             {
                 Result.CR = Result.CI / Result.RI;
             }
@@ -580,7 +581,7 @@ namespace MapPlatform
             Result.CI = (Max - tempG.m) / (tempG.m - 1);
             Result.RI = valueRI[tempG.m - 1];
 
-            if (Result.CI / Result.RI != 0.0)
+            if (Result.RI != 0.0 && Result.CI / Result.RI != 0.0)
             {
                 Result.CR = Result.CI / Result.RI;
             }

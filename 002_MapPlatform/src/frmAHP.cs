@@ -86,6 +86,7 @@ namespace MapPlatform
                 dtMatrix.Rows.Add(drFactor);
             }
             ((_Workbook)matrixWb).Close(false, strFileName, Type.Missing);
+            excelApp.Quit();
 
             DataSet dsMatrix = new DataSet();
             dsMatrix.Tables.Add(dtMatrix);

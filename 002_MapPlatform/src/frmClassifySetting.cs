@@ -47,8 +47,8 @@ namespace MapPlatform
 
         /// <summary>
         /// Reads BreakAndColor.ini in the MapSetting folder under the startup path. The first line
-        /// is the class count N, followed by N-1 break lines and then N colour lines. An empty file
-        /// parses nothing.
+        /// is the class count N, followed by N-1 break lines and then N "r,g,b" colour lines. An
+        /// empty file parses nothing.
         /// </summary>
         private void ReadMapSettingFile()
         {
@@ -61,7 +61,7 @@ namespace MapPlatform
                 float[] fBreaks = new float[N - 1];
                 ESRI.ArcGIS.Display.IColor[] pColors = new ESRI.ArcGIS.Display.IColor[N];
 
-                while (strHora != null)
+                if (strHora != null)
                 {
                     for (int i = 0; i < N - 1; i++)
                     {
@@ -71,7 +71,7 @@ namespace MapPlatform
                     for (int i = 0; i < N; i++)
                     {
                         strHora = sr.ReadLine();
-                        fBreaks[i] = float.Parse(strHora);
+                        pColors[i] = new RasterOperate().ecolor(int.Parse(strHora.Split(',')[0]), int.Parse(strHora.Split(',')[1]), int.Parse(strHora.Split(',')[2]));
                     }
                 }
             }
@@ -85,8 +85,10 @@ namespace MapPlatform
             int iClassNum = int.Parse(cboClassNum.Text);
             int nTop = 62;
 
-            // Clearing removes every control. The sender combo is added back, so the selection the
-            // user just made is kept.
+            // Clearing removes every control, and the old labels and boxes are disposed. The sender
+            // combo is added back, so the selection the user just made is kept.
+            foreach (Control ctrl in new System.Collections.ArrayList(this.Controls))
+                if (ctrl != cboClassNum) ctrl.Dispose();
             this.Controls.Clear();
 
             LabelX lblClassNum = new LabelX();

@@ -32,7 +32,7 @@ namespace MapPlatform
             for (int i = 0; i < pMap.LayerCount; i++)
             {
                 // The first layer whose name matches is used. If no layer matches, pFeatLayer
-                // stays null and the next statement throws.
+                // stays null and the import stops with a message.
                 if (pMap.get_Layer(i).Name == cboShapeList.Text)
                 {
                     pFeatLayer = (IFeatureLayer)pMap.get_Layer(i);
@@ -40,7 +40,22 @@ namespace MapPlatform
                 }
             }
 
+            if (pFeatLayer == null)
+            {
+                MessageBoxEx.Show("Can not find Layer \"" + cboShapeList.Text + "\", please add it on the map.");
+                return;
+            }
+
             IFeatureClass pFeatCls = pFeatLayer.FeatureClass;
+            // Every term needs a field, checked before TrainingSet.ini is overwritten.
+            foreach (object objTermName in frmMain.m_CurrentWin.m_ArrTermsNames)
+            {
+                if (pFeatCls.Fields.FindField(objTermName.ToString()) == -1)
+                {
+                    MessageBoxEx.Show("Can not find Field \"" + objTermName + "\" in Layer \"" + cboShapeList.Text + "\", please check it.");
+                    return;
+                }
+            }
             IFeatureCursor pFeatCursor;
             IFeature pFeat;
             IQueryFilter pQueryFilter = new QueryFilterClass();
@@ -63,7 +78,7 @@ namespace MapPlatform
                 // For example, Slope, Soil, Class gives "12.5,3,2".
                 for (int i = 0; i < tmpList.Count; i++)
                 {
-                    // A term with no matching field gives an index of -1.
+                    // Every term has a field, checked above.
                     int iFieldIndex = pFeat.Fields.FindField(tmpList[i].ToString());
                     if (tmpList[i].ToString() != "Class")
                     {

@@ -132,7 +132,7 @@ namespace MapPlatform
                 int iLayerNo = -1;
                 for (int lynum = 0; lynum < arrWeightName.Count; lynum++)
                 {
-                    if (arrWeightName[lynum].ToString() == cboIntensity.Text.Trim())
+                    if (arrWeightName[lynum].ToString().Trim() == cboIntensity.Text.Trim())
                     {
                         pSafeArray[lynum] = multiCritCalculate.GetDevelopIntensityArray(pSafeArray[lynum], dblDevelopIntensityMax, xMinNo, xMaxNo, yMinNo, yMaxNo);
                         iLayerNo = lynum;

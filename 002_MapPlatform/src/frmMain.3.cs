@@ -102,6 +102,7 @@ namespace MapPlatform
             // have at least as many entries as arrWeightName.
             mysheet.SaveAs(strFilePath + "\\" + strFileName, Nothing, Nothing, Nothing, Nothing, Nothing, Nothing, Nothing, Nothing, Nothing);
             mybook.Close(Nothing, strFilePath + "\\" + strFileName, Nothing);
+            myxls.Quit();
         }
 
         private void SaveMxdMenuItem_Click(object sender, System.EventArgs e)
@@ -481,11 +482,17 @@ namespace MapPlatform
         private void randomGenerationToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             frmSampling frmsp = new frmSampling();
-            frmsp.ShowDialog();
+            // The form disposes itself when its rasters don't match.
+            if (!frmsp.IsDisposed) frmsp.ShowDialog();
         }
 
         private void btnImportTrainSet_Click(object sender, System.EventArgs e)
         {
+            if (axMapCtrl.DocumentFilename == null)
+            {
+                MessageBoxEx.Show("No Mxd file has been opened");
+                return;
+            }
             IMxdContents pMdxCont = axMapCtrl.Map as IMxdContents;
 
             //构建Mxd文档对象

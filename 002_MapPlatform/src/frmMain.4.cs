@@ -37,6 +37,8 @@ namespace MapPlatform
                 thresholdsSheet = (Worksheet) thresholdsWb.Worksheets.Add(missing, missing, 1, missing);
                 thresholdsSheet.SaveAs(strExcelSavedPath, missing, missing, missing, missing, missing, missing, missing, missing,
                                    missing);
+                ((_Workbook)thresholdsWb).Close(missing, strExcelSavedPath, missing);
+                excellApp.Quit();
             }
         }
 

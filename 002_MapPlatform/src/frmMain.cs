@@ -326,9 +326,9 @@ namespace MapPlatform
                 if (!(m_layer is IFeatureLayer)) return;
                 IFeatureLayer pLayer = m_layer as IFeatureLayer;
                 IGeoFeatureLayer pGeoFeatureLayer = pLayer as IGeoFeatureLayer;
-                // If the layer's current renderer is not a simple renderer this is null, and
-                // reading .Symbol below then throws.
-                ISimpleRenderer pSimpleRenderer = pGeoFeatureLayer.Renderer as ISimpleRenderer;
+                // If the layer's current renderer is not a simple renderer, an empty one stands in,
+                // so the picker opens with no current symbol.
+                ISimpleRenderer pSimpleRenderer = pGeoFeatureLayer.Renderer as ISimpleRenderer ?? new SimpleRenderer();
 
                 //显示符号面板供用户选择符号
                 frmSymbology frmSym = new frmSymbology();
@@ -534,12 +534,11 @@ namespace MapPlatform
         {
             IMapControl2 pMapCtrl = (IMapControl2)axMapCtrl.Object;
             int count = 0;
-            // The match is by name, so only the first layer in map order with that name is
-            // removed, even if it is not the one that was right-clicked. If m_layer is null this
-            // throws.
+            // The match is by the layer itself, so the layer that was right-clicked is removed even
+            // when another layer has the same name.
             for (; count < pMapCtrl.LayerCount; count++)                     
             {
-                if (pMapCtrl.get_Layer(count).Name == m_layer.Name)
+                if (pMapCtrl.get_Layer(count) == m_layer)
                 {
                     int index = count;
                     pMapCtrl.DeleteLayer(index);

@@ -133,10 +133,11 @@ namespace MapPlatform
 
             //examine the raster layers are the same or not
             bool hasSameCellSize = true;   
-            // Compares each layer's column and row counts with the previous layer's.
-            for (int i = 0; i < arrTermsName.Count - 1; i++)
+            // Compares each layer's column and row counts with the previous layer's. A layer missing
+            // from the map is left to the buttons' checks.
+            for (int i = 0; i < arrTermsName.Count; i++)
             {
-                if (i != 0)
+                if (i != 0 && arrBaseRasterArray[i] != null && arrBaseRasterArray[i - 1] != null)
                 {
                     if (arrBaseRasterArray[i].GetLength(0).Equals(arrBaseRasterArray[i - 1].GetLength(0)) == false)
                     {
@@ -154,8 +155,9 @@ namespace MapPlatform
             if (hasSameCellSize == false)
             {
                 DevComponents.DotNetBar.MessageBoxEx.Show("The cell sizes of the raster layers are not uniform, please check it.");
+                // Closing before the form is shown disposes it, so the caller does not show it.
                 this.Close();
-                
+                return;
             }
 
             // Dimension 0 is shown as width and used as the first array index (column), and
@@ -336,7 +338,9 @@ namespace MapPlatform
             ArrayList arrX = new ArrayList();
             ArrayList arrY = new ArrayList();
 
-            for (int i = 0; i < iCaseNumber; i++)
+            // Fewer valid cells than asked for may have been drawn, so only the hits kept are
+            // placed.
+            for (int i = 0; i < arrW.Count; i++)
             {
                 // Column index to the map X of the cell's centre; e.g. column 10 with cell size 3 lies
                 // at left edge + 10.5 * 3 = left edge + 31.5.
@@ -360,7 +364,7 @@ namespace MapPlatform
             //add Shapefile geometries
             ArrayList arrPoints = new ArrayList();
             ArrayList arrValues = new ArrayList();
-            for (int i = 0; i < iCaseNumber; i++)
+            for (int i = 0; i < arrW.Count; i++)
             {
                 IPoint pt = new PointClass();
                 pt.X = double.Parse(arrX[i].ToString());
@@ -535,7 +539,7 @@ namespace MapPlatform
             IFeatureLayer pDistLayer = null;
             
             // Finds the selected layer by name, first match wins; if none matches, shpTrainSetFC
-            // stays null.
+            // stays null and the update stops with a message.
             for (int i = 0; i < pMap.LayerCount; i++)
             {
                 if (pMap.get_Layer(i).Name == cboShapeList.Text)
@@ -545,6 +549,12 @@ namespace MapPlatform
                     shpTrainSetFC = pDistLayer.FeatureClass;                    
                     break;
                 }
+            }
+
+            if (shpTrainSetFC == null)
+            {
+                DevComponents.DotNetBar.MessageBoxEx.Show("Can not find Layer \"" + cboShapeList.Text + "\", please add it on the map.");
+                return;
             }
 
             if (shpTrainSetFC.ShapeType != esriGeometryType.esriGeometryPoint)
